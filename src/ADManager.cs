@@ -29,6 +29,7 @@ public class ADManager : MonoBehaviour {
 		// With no ad ready, nothing shows and no reward is granted.
 		if(Advertisement.IsReady(zone)){
 			Advertisement.Show(zone, options);
+			StartCoroutine (WaitForAd ());
 		}
 	}
 
