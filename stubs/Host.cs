@@ -79,6 +79,7 @@ namespace UnityEngine
 
 		static void Frame (Action click)
 		{
+			var running = coroutines.ToList ();
 			click?.Invoke ();
 			foreach (var mb in Scripts ().Where (m => !m.started)) {
 				mb.started = true;
@@ -88,7 +89,7 @@ namespace UnityEngine
 			time += Time.deltaTime;
 			foreach (var r in invokes.ToList ())
 				for (; r.next <= time + 1e-6 && !r.target.destroyed; r.next += r.rate) r.target.Call (r.method, null);
-			foreach (var c in coroutines.ToList ())
+			foreach (var c in running)
 				if (c.Item1.destroyed || !c.Item2.MoveNext ()) coroutines.Remove (c);
 			Contacts ();
 			Input.down = Input.up = false;
