@@ -195,6 +195,10 @@ static class Program
 	{
 		Host.Loader = Scenes.Load;
 		Scenes.Load (args.Length > 0 ? args[0] : "Main");
+		if (Host.Scene == null) {
+			Console.WriteLine ("scenes: " + string.Join (", ", Scenes.Names));
+			return;
+		}
 		Show ();
 		for (string line; (line = Console.ReadLine ()) != null;) {
 			var words = line.Trim ().Split (' ', StringSplitOptions.RemoveEmptyEntries);
