@@ -114,8 +114,8 @@ public static class Scenes
 		var cam = new GameObject ("Main Camera");
 		cam.AddComponent<Camera> ();
 		cam.AddComponent<CameraFollow> ().Player = stage.gameObject;
-		var model = stage.real.AddComponent<Animator> ().gameObject;
-		model.AddComponent<AnimatorController> ().thePlayr = stage.gameObject;
+		stage.real.AddComponent<Animator> ();
+		stage.real.AddComponent<AnimatorController> ().thePlayr = stage.gameObject;
 		Put ("Score", 0, -1);
 		Put ("Respawn1", 0, -2);
 		Put ("Car", 0, -3, "gameover");
@@ -124,8 +124,9 @@ public static class Scenes
 
 	static void Menu ()
 	{
-		Ui ("ShowAd", true).AddComponent<ADManager> ().menu = Ui ("Menu", true);
-		Buttons["ShowAd"] = () => GameObject.Find ("ShowAd").GetComponent<ADManager> ().ShowAd ("");
+		var ads = Ui ("ShowAd", true).AddComponent<ADManager> ();
+		ads.menu = Ui ("Menu", true);
+		Buttons["ShowAd"] = () => ads.ShowAd ("");
 		Button ("Play", "C_Select", true);
 		Button ("Challenge", "C_Stage1", true);
 		Label<Character_Coin> ("Coins");
@@ -147,6 +148,7 @@ public static class Scenes
 			var seat = c.AddComponent<Seat> ();
 			seat.row = Stop.transform;
 			seat.offset = i - 1;
+			// Out of reach until its seat places it in the first frame.
 			c.transform.position = new Vector3 (1000f, 0f, 0f);
 		}
 		Buttons["mainback"] = select.mainback;
