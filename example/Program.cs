@@ -11,9 +11,14 @@ using UnityEngine.UI;
 // The scenes, laid out in code with every slot that the scripts use filled in.
 public static class Scenes
 {
-	public static readonly string[] Names = { "Main", "C_Select", "Stage3", "C_Stage1" };
+	public static readonly string[] Names = new[] { "Main", "C_Select", "C_Stage1" }.Concat (Enumerable.Range (1, 29).Select (n => "Stage" + n)).ToArray ();
+	public static readonly Type[] Controllers = { typeof (Bounce_basics), typeof (Bounce_Up), typeof (Bounce_down), typeof (Bounce_basics1), typeof (Bounce_basics_T), typeof (Bounce3) };
+	// The stage controller of every stage built in this run.
+	public static Type Controller = typeof (Bounce_basics);
 	// The on-screen buttons: a button's method name, or its object's name where several share one.
 	public static readonly Dictionary<string, Action> Buttons = new Dictionary<string, Action> ();
+	// The object that must be shown for a click to reach a button.
+	static readonly Dictionary<string, GameObject> Needs = new Dictionary<string, GameObject> ();
 	public static readonly List<GameObject> Shown = new List<GameObject> ();
 	public static readonly List<Text> Labels = new List<Text> ();
 	public static MonoBehaviour Player;
@@ -29,8 +34,8 @@ public static class Scenes
 		Open (name);
 		if (name == "Main") Menu ();
 		else if (name == "C_Select") Select ();
-		else if (name == "Stage3") Course (Stage<Bounce_basics> ());
-		else Endless ();
+		else if (name == "C_Stage1") Endless ();
+		else Course ((MonoBehaviour)typeof (Scenes).GetMethod ("Stage").MakeGenericMethod (Controller).Invoke (null, null));
 	}
 
 	public static void Open (string name)
@@ -38,6 +43,7 @@ public static class Scenes
 		Host.Levels = Names;
 		Host.Load (name);
 		Buttons.Clear ();
+		Needs.Clear ();
 		Shown.Clear ();
 		Labels.Clear ();
 		Player = null;
@@ -71,6 +77,13 @@ public static class Scenes
 		return g.AddComponent<T> ();
 	}
 
+	public static bool OnScreen (string button) => Buttons.ContainsKey (button) && (!Needs.TryGetValue (button, out var g) || g.activeSelf);
+
+	// Where Right and left lead under a controller.
+	public static (Vector3 right, Vector3 left) Ways (Type controller) => controller == typeof (Bounce_Up)
+		? (new Vector3 (1f, 0f, 0f), new Vector3 (0f, 0f, 1f))
+		: (new Vector3 (0f, 0f, -1f), new Vector3 (-1f, 0f, 0f));
+
 	static void Set (object o, string field, object value) => o.GetType ().GetField (field)?.SetValue (o, value);
 
 	// A ChangeScene button, which a click reaches only while it is shown.
@@ -78,8 +91,9 @@ public static class Scenes
 	{
 		var change = Ui (name, shown).AddComponent<ChangeScene> ();
 		change.levelName = level;
+		Needs[name] = change.gameObject;
 		Buttons[name] = () => {
-			if (change.gameObject.activeSelf) change.ChangeToScee ();
+			if (OnScreen (name)) change.ChangeToScee ();
 		};
 		return change.gameObject;
 	}
@@ -93,33 +107,42 @@ public static class Scenes
 		var hidden = new[] { "Menu", "SpawnUI", "CoinUI", "finishUI", "playbutton", "fake" };
 		foreach (var f in typeof (T).GetFields ().Where (f => f.FieldType == typeof (GameObject)))
 			f.SetValue (stage, Ui (f.Name, !hidden.Contains (f.Name)));
-		Set (stage, "ClearStage", "Stage3");
+		Set (stage, "ClearStage", Host.Scene);
 		Set (stage, "boardaddress", "board_" + Host.Scene);
 		Set (stage, "achievement", "achievement_" + Host.Scene);
+		var right = Ways (typeof (T)).right;
 		for (int n = 1; n <= 4; n++) {
-			Set (stage, "PZ_spawn" + n, -2 * n);
+			Set (stage, "PX_spawn" + n, (int)right.x * 2 * n);
+			Set (stage, "PZ_spawn" + n, (int)right.z * 2 * n);
 			Set (stage, "RY_spawn" + n, 90);
 		}
+		var needs = new Dictionary<string, string> { ["Right"] = "Right_B", ["left"] = "Left_B", ["gamestop"] = "stopbutton", ["gameplay"] = "playbutton", ["Respawn"] = "SpawnUI" };
 		foreach (var m in typeof (T).GetMethods (BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
-			.Where (m => m.GetParameters ().Length == 0 && m.ReturnType == typeof (void)))
-			Buttons[m.Name] = () => m.Invoke (stage, null);
+			.Where (m => m.GetParameters ().Length == 0 && m.ReturnType == typeof (void))) {
+			if (needs.TryGetValue (m.Name, out var ui) && typeof (T).GetField (ui)?.GetValue (stage) is GameObject g) Needs[m.Name] = g;
+			Buttons[m.Name] = () => {
+				if (OnScreen (m.Name)) m.Invoke (stage, null);
+			};
+		}
 		Player = stage;
 		return stage;
 	}
 
-	// Stage3: Right hops toward -z and left toward -x.
-	static void Course (Bounce_basics stage)
+	// A stage: the pickup, the checkpoint and the car one, two and three hops to the Right, and the
+	// finish one further and one to the left, along the controller's own directions.
+	static void Course (MonoBehaviour stage)
 	{
 		Label<Score> ("Score");
 		var cam = new GameObject ("Main Camera");
 		cam.AddComponent<Camera> ();
 		cam.AddComponent<CameraFollow> ().Player = stage.gameObject;
-		stage.real.AddComponent<Animator> ();
-		stage.real.AddComponent<AnimatorController> ().thePlayr = stage.gameObject;
-		Put ("Score", 0, -1);
-		Put ("Respawn1", 0, -2);
-		Put ("Car", 0, -3, "gameover");
-		Put ("Finish", -1, -4, "ReportScore");
+		if (stage is Bounce_basics basics) {
+			basics.real.AddComponent<Animator> ();
+			basics.real.AddComponent<AnimatorController> ().thePlayr = stage.gameObject;
+		}
+		var (r, l) = Ways (stage.GetType ());
+		foreach (var (name, at, tag) in new[] { ("Score", r, "Untagged"), ("Respawn1", r + r, "Untagged"), ("Car", r + r + r, "gameover"), ("Finish", r + r + r + r + l, "ReportScore") })
+			Put (name, at.x, at.z, tag);
 	}
 
 	static void Menu ()
@@ -133,14 +156,14 @@ public static class Scenes
 	}
 
 	// The picker: character N sits N - 1 units along SCStop, and the one on the picker's centre
-	// touches it.
+	// touches it. Character N's play button loads Stage(N + 2), whose clear marker is ClearN.
 	static void Select ()
 	{
 		var picker = new GameObject ("Picker");
 		picker.AddComponent<Collider2D> ();
 		var select = picker.AddComponent<Character_Select> ();
 		foreach (var f in typeof (Character_Select).GetFields ().Where (f => f.FieldType == typeof (GameObject)))
-			f.SetValue (select, f.Name == "Button_1" || f.Name.StartsWith ("Play") ? Button (f.Name, "Stage3", false) : Ui (f.Name, f.Name == "SCStop"));
+			f.SetValue (select, f.Name == "Button_1" || f.Name.StartsWith ("Play") ? Button (f.Name, "Stage" + (f.Name == "Button_1" ? 3 : int.Parse (f.Name.Substring (4)) + 2), false) : Ui (f.Name, f.Name == "SCStop"));
 		Stop = select.SCStop;
 		for (int i = 1; i <= 27; i++) {
 			var c = new GameObject (i.ToString ());
@@ -196,6 +219,14 @@ static class Program
 	static void Main (string[] args)
 	{
 		Host.Loader = Scenes.Load;
+		if (args.Length > 1) {
+			Scenes.Controller = Scenes.Controllers.FirstOrDefault (t => t.Name == args[1]);
+			if (Scenes.Controller == null) {
+				Console.WriteLine ("no controller named " + args[1]);
+				Console.WriteLine ("controllers: " + string.Join (", ", Scenes.Controllers.Select (t => t.Name)));
+				return;
+			}
+		}
 		Scenes.Load (args.Length > 0 ? args[0] : "Main");
 		if (Host.Scene == null) {
 			Console.WriteLine ("scenes: " + string.Join (", ", Scenes.Names));
@@ -210,7 +241,8 @@ static class Program
 			else if (words[0] == "back") Host.Key (KeyCode.Escape);
 			else if (words[0] == "drag" && Scenes.Stop != null) Scenes.Drag (n);
 			else if (words[0] == "wait") Host.Step (n);
-			else if (Scenes.Buttons.TryGetValue (words[0], out var click)) Host.Tap (click);
+			else if (words[0] == "press" && words.Length > 1) Host.Button (words[1]);
+			else if (Scenes.OnScreen (words[0])) Host.Tap (Scenes.Buttons[words[0]]);
 			else Console.WriteLine ("no button " + words[0] + " on the screen");
 			Show ();
 		}

@@ -60,7 +60,7 @@ public class GameTests : Play
 		Assert.Contains ("score 0 to board_C_Stage1", Host.Log);
 		Assert.True (Logged ("sound die"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("stopview"));
-		Click ("gamestop");
+		p.gamestop ();
 		Click ("Restart");
 		Assert.Equal (1f, Time.timeScale);
 		Assert.Equal (0, PlayerPrefs.GetInt ("stopview"));

@@ -110,7 +110,7 @@ public class StageTests : Play
 		ObscuredPrefs.SetInt ("coin", 150);
 		Click ("Respawn");
 		Assert.Equal (50, Coins);
-		Assert.Equal (new Vector3 (0, 0, -4), c.transform.position);
+		Assert.Equal (new Vector3 (p.PX_spawn2, 0, p.PZ_spawn2), c.transform.position);
 		Assert.Equal (90f, c.transform.rotation.eulerAngles.y);
 		Assert.True (p.real.activeSelf && p.Left_B.activeSelf && p.Right_B.activeSelf);
 		Assert.False (p.fake.activeSelf || p.Menu.activeSelf);
@@ -123,11 +123,11 @@ public class StageTests : Play
 		Component c = p;
 		Touch (c, "Car", "gameover");
 		ObscuredPrefs.SetInt ("coin", 100);
-		Click ("Respawn");
+		p.Respawn ();
 		Assert.True (p.Menu.activeSelf);
 		Touch (c, "Respawn3");
 		ObscuredPrefs.SetInt ("coin", 99);
-		Click ("Respawn");
+		p.Respawn ();
 		Assert.Equal (99, Coins);
 		Assert.True (p.Menu.activeSelf);
 		Assert.False (p.real.activeSelf);
