@@ -44,9 +44,19 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 			}
 		}
 
-		static void Save () => File.WriteAllLines (file, values.Select (p => p.Key + "\t" + (p.Value is Vector3 v
-			? "Vector3\t" + string.Join (" ", new[] { v.x, v.y, v.z }.Select (f => f.ToString ("R", CultureInfo.InvariantCulture)))
-			: "int\t" + ((int)p.Value).ToString (CultureInfo.InvariantCulture))));
+		// The text last written: a change that leaves it the same, such as the picker's place stored
+		// again each frame, doesn't touch the disk.
+		static string written;
+
+		static void Save ()
+		{
+			var text = string.Concat (values.Select (p => p.Key + "\t" + (p.Value is Vector3 v
+				? "Vector3\t" + string.Join (" ", new[] { v.x, v.y, v.z }.Select (f => f.ToString ("R", CultureInfo.InvariantCulture)))
+				: "int\t" + ((int)p.Value).ToString (CultureInfo.InvariantCulture)) + "\n"));
+			if (text == written) return;
+			File.WriteAllText (file, text);
+			written = text;
+		}
 
 		public static int GetInt (string key) => values.TryGetValue (key, out var v) ? (int)v : 0;
 		public static void SetInt (string key, int value) { values[key] = value; Save (); }
