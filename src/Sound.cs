@@ -54,7 +54,7 @@ public class Sound : MonoBehaviour {
 				// destroyed.
 				_instance = FindObjectOfType(typeof(Sound)) as Sound;
 				if(_instance == null){
-					_instance = new GameObject("Sound").AddComponent<Sound>();
+					_instance = new GameObject("Sound", typeof(AudioSource)).AddComponent<Sound>();
 				}
 			}
 			return _instance;}

@@ -69,6 +69,11 @@ namespace UnityEngine
 			Host.objects.Add (this);
 		}
 
+		public GameObject (string name, params Type[] components) : this (name)
+		{
+			foreach (var type in components) Attach ((Component)Activator.CreateInstance (type));
+		}
+
 		public void SetActive (bool value)
 		{
 			active = value;
