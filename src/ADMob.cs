@@ -16,6 +16,7 @@ public class ADMob : MonoBehaviour {
 		// Rand is 0 to 99, so about 40 in 100 calls show the interstitial.
 		if (Rand<40) {
 			this.interstitial.Show();
+			this.interstitial.LoadAd (new AdRequest.Builder().Build ());
 			}
 	}
 		
