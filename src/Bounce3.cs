@@ -16,6 +16,11 @@ public class Bounce3 : MonoBehaviour {
 public	bool justJump = false;
 
 
+	void Awake()
+	{
+		endPos = transform.position;
+	}
+
 	void Update()
 	{
 		Score.score = scorevalue;

@@ -70,6 +70,8 @@ public class Bounce_Up : MonoBehaviour {
 	private void Awake(){
 		seconds = 0;
 		partofSeconds = 0;
+		endPos = transform.position;
+		ObscuredPrefs.DeleteKey ("LastRespawn");
 		// Runs every 0.01 s of scaled time, so it stops while Time.timeScale is 0 during a pause.
 		InvokeRepeating("CountDown", 0f, 0.01f);
 	} 
@@ -91,6 +93,7 @@ public class Bounce_Up : MonoBehaviour {
 			// repeatedly until it happens.
 			if (Input.GetKey(KeyCode.Escape)) {
 				Application.LoadLevel ("C_Select");
+				Time.timeScale = 1;
 			}
 		}
 
@@ -219,6 +222,7 @@ public class Bounce_Up : MonoBehaviour {
 				Menu.SetActive (false);
 				Left_B.SetActive (true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 				this.gameObject.transform.position = new Vector3 (PX_spawn1, PY_spawn1, PZ_spawn1);
 				// endPos must match the new position, or the next Update would lerp the piece back
 				// toward the pre-death target.
@@ -231,6 +235,7 @@ public class Bounce_Up : MonoBehaviour {
 				Menu.SetActive (false);
 				Left_B.SetActive (true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 				this.gameObject.transform.position = new Vector3 (PX_spawn2, PY_spawn2, PZ_spawn2);
 				this.endPos =  new Vector3 (PX_spawn2, PY_spawn2, PZ_spawn2);
 				this.gameObject.transform.rotation = Quaternion.Euler (RX_spawn2, RY_spawn2, RZ_spawn2);
@@ -241,6 +246,7 @@ public class Bounce_Up : MonoBehaviour {
 				Menu.SetActive (false);
 				Left_B.SetActive (true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 				this.gameObject.transform.position = new  Vector3 (PX_spawn3, PY_spawn3, PZ_spawn3);
 				this.endPos =  new Vector3 (PX_spawn3, PY_spawn3, PZ_spawn3);
 				this.gameObject.transform.rotation = Quaternion.Euler (RX_spawn3, RY_spawn3, RZ_spawn3);
@@ -251,6 +257,7 @@ public class Bounce_Up : MonoBehaviour {
 				Menu.SetActive (false);
 				Left_B.SetActive (true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 				this.gameObject.transform.position = new Vector3 (PX_spawn4, PY_spawn4, PZ_spawn4);
 				this.endPos =  new Vector3 (PX_spawn4, PY_spawn4, PZ_spawn4);
 				this.gameObject.transform.rotation = Quaternion.Euler (RX_spawn4, RY_spawn4, RZ_spawn4);

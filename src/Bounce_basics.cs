@@ -68,6 +68,8 @@ public class Bounce_basics : MonoBehaviour {
 	private void Awake(){
 		seconds = 0;
 		partofSeconds = 0;
+		endPos = transform.position;
+		ObscuredPrefs.DeleteKey ("LastRespawn");
 		// Ticks every 0.01 s of scaled time, so the stage timer freezes while the game is paused.
 		InvokeRepeating("CountDown", 0f, 0.01f);
 	} 
@@ -90,6 +92,7 @@ public class Bounce_basics : MonoBehaviour {
 			// of the press.
 			if (Input.GetKey(KeyCode.Escape)) {
 				Application.LoadLevel ("C_Select");
+				Time.timeScale = 1;
 			}
 		}
 
@@ -223,6 +226,7 @@ public class Bounce_basics : MonoBehaviour {
 				Menu.SetActive (false);
 				Left_B.SetActive (true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 				this.gameObject.transform.position = new Vector3 (PX_spawn1, PY_spawn1, PZ_spawn1);
 				// Keeping endPos equal to the spawn point stops Update from dragging the piece
 				// back to its last target.
@@ -235,6 +239,7 @@ public class Bounce_basics : MonoBehaviour {
 				Menu.SetActive (false);
 				Left_B.SetActive (true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 				this.gameObject.transform.position = new Vector3 (PX_spawn2, PY_spawn2, PZ_spawn2);
 				this.endPos =  new Vector3 (PX_spawn2, PY_spawn2, PZ_spawn2);
 				this.gameObject.transform.rotation = Quaternion.Euler (RX_spawn2, RY_spawn2, RZ_spawn2);
@@ -245,6 +250,7 @@ public class Bounce_basics : MonoBehaviour {
 				Menu.SetActive (false);
 				Left_B.SetActive (true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 				this.gameObject.transform.position = new  Vector3 (PX_spawn3, PY_spawn3, PZ_spawn3);
 				this.endPos =  new Vector3 (PX_spawn3, PY_spawn3, PZ_spawn3);
 				this.gameObject.transform.rotation = Quaternion.Euler (RX_spawn3, RY_spawn3, RZ_spawn3);
@@ -255,6 +261,7 @@ public class Bounce_basics : MonoBehaviour {
 				Menu.SetActive (false);
 				Left_B.SetActive (true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 				this.gameObject.transform.position = new Vector3 (PX_spawn4, PY_spawn4, PZ_spawn4);
 				this.endPos =  new Vector3 (PX_spawn4, PY_spawn4, PZ_spawn4);
 				this.gameObject.transform.rotation = Quaternion.Euler (RX_spawn4, RY_spawn4, RZ_spawn4);

@@ -86,6 +86,8 @@ public class Bounce_basics1 : MonoBehaviour
 
 		seconds = 0;
 		partofSeconds = 0;
+		endPos = transform.position;
+		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.DeleteKey ("LastRespawn");
 		InvokeRepeating ("CountDown", 0f, 0.01f);
 
 	}
@@ -115,6 +117,7 @@ public class Bounce_basics1 : MonoBehaviour
 
 			if (Input.GetKey (KeyCode.Escape)) {
 				Application.LoadLevel ("C_Select");
+				Time.timeScale = 1;
 			}
 		}
 
@@ -314,6 +317,7 @@ public class Bounce_basics1 : MonoBehaviour
 
 				Left_B.SetActive (true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 		
 		
 
@@ -333,6 +337,7 @@ public class Bounce_basics1 : MonoBehaviour
 
 				Left_B.SetActive (true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 		
 
 				gameObject.transform.position = spawn2;
@@ -348,6 +353,7 @@ public class Bounce_basics1 : MonoBehaviour
 
 				Left_B.SetActive (true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 		
 
 				gameObject.transform.position = spawn3;
@@ -363,6 +369,7 @@ public class Bounce_basics1 : MonoBehaviour
 
 				Left_B.SetActive (true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 		
 
 				gameObject.transform.position = spawn4;

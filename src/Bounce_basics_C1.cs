@@ -62,6 +62,11 @@ public class Bounce_basics_C1 : MonoBehaviour
 	public BlockManager Manager;
 	public int save;
 
+	void Awake ()
+	{
+		endPos = transform.position;
+	}
+
 	void Update ()
 	{
 
@@ -80,6 +85,7 @@ public class Bounce_basics_C1 : MonoBehaviour
 		if (Application.platform == RuntimePlatform.Android) {
 			if (Input.GetKey (KeyCode.Escape)) {
 				Application.LoadLevel ("Main");
+				Time.timeScale = 1;
 			}
 		}
 

@@ -59,6 +59,12 @@ public class Bounce_basics_T : MonoBehaviour
 	public int RZ_spawn2;
 
 
+	void Awake ()
+	{
+		endPos = transform.position;
+		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.DeleteKey ("LastRespawn");
+	}
+
 	void Update ()
 	{
 		

@@ -54,6 +54,8 @@ public class Bounce_down : MonoBehaviour
 	{
 		seconds = 0;
 		partofSeconds = 0;
+		endPos = transform.position;
+		ObscuredPrefs.DeleteKey("LastRespawn");
 		// Ticks every 0.01 s of scaled time, so while gamestop holds Time.timeScale at 0 the timer
 		// also stops.
 		InvokeRepeating("CountDown",0f,0.01f);
@@ -78,6 +80,7 @@ public class Bounce_down : MonoBehaviour
 	   Score.score = scorevalue;
 	   if(Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape)){
 			Application.LoadLevel("C_Select");
+			Time.timeScale = 1;
 		}
 	   // A new hop starts only once perc is back at 1. perc starts at 1, so the first tap is
 	   // accepted.
@@ -231,6 +234,7 @@ public class Bounce_down : MonoBehaviour
 				Menu.SetActive (false);
 				Left_B.SetActive(true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 				// Spawn position and rotation come from the inspector int fields for the stored
 				// checkpoint number, 1 to 4.
 				Vector3 a = new Vector3(PX_spawn1,PY_spawn1,PZ_spawn1);
@@ -248,6 +252,7 @@ public class Bounce_down : MonoBehaviour
 				Menu.SetActive (false);
 				Left_B.SetActive(true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 				Vector3 a = new Vector3(PX_spawn2,PY_spawn2,PZ_spawn2);
 				this.gameObject.transform.position = a;
 				endPos = a;
@@ -261,6 +266,7 @@ public class Bounce_down : MonoBehaviour
 				Menu.SetActive (false);
 				Left_B.SetActive(true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 				Vector3 a = new Vector3(PX_spawn3,PY_spawn3,PZ_spawn3);
 				this.gameObject.transform.position = a;
 				endPos = a;
@@ -274,6 +280,7 @@ public class Bounce_down : MonoBehaviour
 				Menu.SetActive (false);
 				Left_B.SetActive(true);
 				Right_B.SetActive (true);
+				stopbutton.SetActive (true);
 				Vector3 a = new Vector3(PX_spawn4,PY_spawn4,PZ_spawn4);
 				this.gameObject.transform.position = a;
 				endPos = a;

@@ -83,6 +83,8 @@ public class GameTests : Play
 		Touch (p, "Car", "gameover");
 		Assert.True (p.Menu.activeSelf && Logged ("sound die"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("stopview"));
+		Host.Key (KeyCode.Escape);
+		Assert.Equal (("Main", 1f), (Host.Requested, Time.timeScale));
 	}
 
 	[Fact]
@@ -280,5 +282,9 @@ public class GameTests : Play
 		s.playerclcik ();
 		s.playerclear ();
 		Assert.Equal (new[] { "sound coin", "sound savezone", "sound menuclick", "sound clear" }, Host.Log);
+		// With no Sound in the scene, Instance makes one that can play.
+		Host.Load ("");
+		Sound.Instance.playerclcik ();
+		Assert.Equal ("sound ", Host.Log.Last ());
 	}
 }

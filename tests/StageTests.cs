@@ -48,6 +48,19 @@ public class StageTests : Play
 	}
 
 	[Theory, MemberData (nameof (Controllers))]
+	public void A_tap_before_any_direction_leaves_the_piece_where_the_scene_put_it (Type type)
+	{
+		Scenes.Open ("Stage3");
+		var g = new GameObject ("Player");
+		g.transform.position = new Vector3 (3, 0, -2);
+		typeof (GameObject).GetMethod ("AddComponent").MakeGenericMethod (type).Invoke (g, null);
+		Host.Step ();
+		Host.Tap ();
+		Host.Step (5);
+		Assert.Equal (new Vector3 (3, 0, -2), g.transform.position);
+	}
+
+	[Theory, MemberData (nameof (Controllers))]
 	public void A_tap_during_a_hop_starts_no_new_one (Type type)
 	{
 		dynamic p = Stage (type);
@@ -114,6 +127,10 @@ public class StageTests : Play
 		Assert.Equal (90f, c.transform.rotation.eulerAngles.y);
 		Assert.True (p.real.activeSelf && p.Left_B.activeSelf && p.Right_B.activeSelf);
 		Assert.False (p.fake.activeSelf || p.Menu.activeSelf);
+		// The next stage built offers no respawn to a checkpoint of this one.
+		p = Stage (type);
+		Touch ((Component)p, "Car", "gameover");
+		Assert.False (p.SpawnUI.activeSelf);
 	}
 
 	[Theory, MemberData (nameof (Controllers))]
@@ -162,8 +179,9 @@ public class StageTests : Play
 			Click (button);
 			Assert.Equal (level, Host.Requested);
 		}
+		p.gamestop ();
 		Host.Key (KeyCode.Escape);
-		Assert.Equal ("C_Select", Host.Requested);
+		Assert.Equal (("C_Select", 1f), (Host.Requested, Time.timeScale));
 	}
 
 	[Theory, MemberData (nameof (Controllers))]
