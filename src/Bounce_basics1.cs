@@ -1,4 +1,5 @@
 using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
 /// Player controller for a timed stage: taps advance the character one grid step, checkpoints can
@@ -87,7 +88,7 @@ public class Bounce_basics1 : MonoBehaviour
 		seconds = 0;
 		partofSeconds = 0;
 		endPos = transform.position;
-		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.DeleteKey ("LastRespawn");
+		ObscuredPrefs.DeleteKey ("LastRespawn");
 		InvokeRepeating ("CountDown", 0f, 0.01f);
 
 	}
@@ -203,7 +204,7 @@ public class Bounce_basics1 : MonoBehaviour
 	public void Restart ()
 	{ 
 		Sound.Instance.playerclcik ();
-		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.DeleteKey ("LastRespawn");
+		ObscuredPrefs.DeleteKey ("LastRespawn");
 		Application.LoadLevel (Application.loadedLevel);
 
 	}
@@ -294,11 +295,11 @@ public class Bounce_basics1 : MonoBehaviour
 	{
 
 
-		CodeStage.AntiCheat.ObscuredTypes.ObscuredInt coin = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("coin");
+		ObscuredInt coin = ObscuredPrefs.GetInt ("coin");
 		if (coin >= 100) {
 			coin = coin - 100;
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("coin", coin);
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredInt LastRespawn = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("LastRespawn");
+			ObscuredPrefs.SetInt ("coin", coin);
+			ObscuredInt LastRespawn = ObscuredPrefs.GetInt ("LastRespawn");
 
 			// Checkpoint positions and rotations come from inspector integers, so spawns sit on
 			// whole-unit coordinates.
@@ -400,7 +401,7 @@ public class Bounce_basics1 : MonoBehaviour
 		if (collision.transform.tag == "tutorialend2") {
 
 			// Marks the tutorial as done in persistent prefs before the next scene loads.
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("tutorial", 1);
+			ObscuredPrefs.SetInt ("tutorial", 1);
 			Application.LoadLevel ("Stage3");
 		}
 
@@ -445,20 +446,20 @@ public class Bounce_basics1 : MonoBehaviour
 			Social.ReportProgress (achievement, 100.0, (bool success) => {
 			});
 
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredInt clear = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt (ClearStage);
+			ObscuredInt clear = ObscuredPrefs.GetInt (ClearStage);
 
 			// The ClearStage key is still 0 only on the first clear, so the 200-coin reward is
 			// paid once. Line 407 sets it to 1 afterwards.
 			if (clear == 0) {
 				
 				Sound.Instance.playercoin ();
-				CodeStage.AntiCheat.ObscuredTypes.ObscuredInt coin = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("coin");
-				CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("coin", coin);
+				ObscuredInt coin = ObscuredPrefs.GetInt ("coin");
+				ObscuredPrefs.SetInt ("coin", coin);
 				coin = coin + 200;
-				CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("coin", coin);
+				ObscuredPrefs.SetInt ("coin", coin);
 
 			}
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt (ClearStage, 1);
+			ObscuredPrefs.SetInt (ClearStage, 1);
 
 
 			Menu.SetActive (true);
@@ -476,20 +477,20 @@ public class Bounce_basics1 : MonoBehaviour
 
 		// Touching a checkpoint stores its number 1 to 4. A later touch overwrites an earlier one.
 		if (collision.gameObject.name == "Respawn1") {
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("LastRespawn", 1);
+			ObscuredPrefs.SetInt ("LastRespawn", 1);
 			Sound.Instance.saverespawn ();
 
 		}
 		if (collision.gameObject.name == "Respawn2") {
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("LastRespawn", 2);
+			ObscuredPrefs.SetInt ("LastRespawn", 2);
 			Sound.Instance.saverespawn ();
 		}
 		if (collision.gameObject.name == "Respawn3") {
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("LastRespawn", 3);
+			ObscuredPrefs.SetInt ("LastRespawn", 3);
 			Sound.Instance.saverespawn ();
 		}
 		if (collision.gameObject.name == "Respawn4") {
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("LastRespawn", 4);
+			ObscuredPrefs.SetInt ("LastRespawn", 4);
 			Sound.Instance.saverespawn ();
 		}
 
@@ -507,7 +508,7 @@ public class Bounce_basics1 : MonoBehaviour
 			Right_B.SetActive (false);
 			stopbutton.SetActive (false);
 			playbutton.SetActive (false);
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredInt LastRespawn = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("LastRespawn");
+			ObscuredInt LastRespawn = ObscuredPrefs.GetInt ("LastRespawn");
 
 
 			// The respawn offer is shown only when a checkpoint from 1 to 4 has been stored this

@@ -1,4 +1,5 @@
 using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
 /// Controller for the endless stage: every move must be paid for by a Score pickup before the
@@ -239,11 +240,11 @@ public class Bounce_basics_C1 : MonoBehaviour
 		}
 		if (collision.transform.tag == "money") {
 			Sound.Instance.playercoin ();
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredInt coin = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("coin");
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("coin",coin);
+			ObscuredInt coin = ObscuredPrefs.GetInt ("coin");
+			ObscuredPrefs.SetInt ("coin",coin);
 			// Each money pickup adds 5 coins to the persistent total.
 			coin = coin + 5;
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("coin", coin);
+			ObscuredPrefs.SetInt ("coin", coin);
 			Destroy (collision.gameObject); 
 		}
 			

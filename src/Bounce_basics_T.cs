@@ -1,4 +1,5 @@
 using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
 /// Tutorial variant of the stage controller. Along with taps, it takes four-way button input and
@@ -62,7 +63,7 @@ public class Bounce_basics_T : MonoBehaviour
 	void Awake ()
 	{
 		endPos = transform.position;
-		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.DeleteKey ("LastRespawn");
+		ObscuredPrefs.DeleteKey ("LastRespawn");
 	}
 
 	void Update ()
@@ -160,7 +161,7 @@ public class Bounce_basics_T : MonoBehaviour
 	public void Restart ()
 	{ 
 		// Drops the stored checkpoint so the reloaded scene starts without a respawn point.
-		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.DeleteKey ("LastRespawn");
+		ObscuredPrefs.DeleteKey ("LastRespawn");
 		Application.LoadLevel (Application.loadedLevel);
 
 	}
@@ -219,11 +220,11 @@ public class Bounce_basics_T : MonoBehaviour
 	{
 
 
-		CodeStage.AntiCheat.ObscuredTypes.ObscuredInt coin = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("coin");
+		ObscuredInt coin = ObscuredPrefs.GetInt ("coin");
 		if (coin >= 100) {
 			coin = coin - 100;
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("coin", coin);
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredInt LastRespawn = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("LastRespawn");
+			ObscuredPrefs.SetInt ("coin", coin);
+			ObscuredInt LastRespawn = ObscuredPrefs.GetInt ("LastRespawn");
 
 			Vector3 spawn1 = new Vector3 (PX_spawn1, PY_spawn1, PZ_spawn1);
 			Vector3 spawn2 = new Vector3 (PX_spawn2, PY_spawn2, PZ_spawn2);
@@ -288,7 +289,7 @@ public class Bounce_basics_T : MonoBehaviour
 		if (collision.transform.tag == "tutorialend2") {
 
 			// Persists tutorial completion before moving to the next scene.
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("tutorial", 1);
+			ObscuredPrefs.SetInt ("tutorial", 1);
 			Application.LoadLevel ("Stage3");
 		}
 
@@ -324,7 +325,7 @@ public class Bounce_basics_T : MonoBehaviour
 
 
 			// Marks the stage as cleared. No coin reward is paid in this variant.
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt (ClearStage, 1);
+			ObscuredPrefs.SetInt (ClearStage, 1);
 
 
 			Menu.SetActive (true);
@@ -340,12 +341,12 @@ public class Bounce_basics_T : MonoBehaviour
 
 
 		if (collision.gameObject.name == "Respawn1") {
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("LastRespawn", 1);
+			ObscuredPrefs.SetInt ("LastRespawn", 1);
 
 
 		}
 		if (collision.gameObject.name == "Respawn2") {
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("LastRespawn", 2);
+			ObscuredPrefs.SetInt ("LastRespawn", 2);
 
 		}
 
@@ -361,7 +362,7 @@ public class Bounce_basics_T : MonoBehaviour
 			Right_B.SetActive (false);
 
 
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredInt LastRespawn = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("LastRespawn");
+			ObscuredInt LastRespawn = ObscuredPrefs.GetInt ("LastRespawn");
 
 
 			// The respawn button appears only after checkpoint 1 or 2 has been touched.
