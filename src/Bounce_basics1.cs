@@ -449,7 +449,7 @@ public class Bounce_basics1 : MonoBehaviour
 			ObscuredInt clear = ObscuredPrefs.GetInt (ClearStage);
 
 			// The ClearStage key is still 0 only on the first clear, so the 200-coin reward is
-			// paid once. Line 407 sets it to 1 afterwards.
+			// paid once. The SetInt after this block sets it to 1.
 			if (clear == 0) {
 				
 				Sound.Instance.playercoin ();
