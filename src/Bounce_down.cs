@@ -353,8 +353,8 @@ public class Bounce_down : MonoBehaviour
 			
 			// A ClearStage value of 0 means the stage was never cleared, so the 200 coins are paid
 			// only on the first clear. The SetInt after this block then marks it as 1.
-			ObscuredInt cleartime = ObscuredPrefs.GetInt(ClearStage);
-			if(cleartime == 0)
+			ObscuredInt clearstage = ObscuredPrefs.GetInt(ClearStage);
+			if(clearstage == 0)
 			{
 				Sound.Instance.playercoin();
 				ObscuredInt coinvalue = ObscuredPrefs.GetInt ("coin");
